@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Runtime.Remoting.Messaging;
 using System.Threading;
 
 using MinoTia.Tracing;
@@ -296,14 +295,13 @@ namespace MinoTia.EVS.CTSService
             {
                 DAL.CodingSystemsDAL.InitConfiguration(Minotia.Configuration.ConfigurationManager.GetCurrentServiceConfiguration());
                 DoWorkDelegate dele = DoWork;
-                AsyncResult a = (AsyncResult)dele.BeginInvoke(o, type, name, p, null, null);
-                bool finished = a.AsyncWaitHandle.WaitOne(timeout == 0 ? -1 : timeout, false);
+                IAsyncResult asyncResult = dele.BeginInvoke(o, type, name, p, null, null);
+                bool finished = asyncResult.AsyncWaitHandle.WaitOne(timeout == 0 ? Timeout.Infinite : timeout, false);
                 if (!finished)
                 {
                     throw new TimeoutException();
                 }
-                object returnValue = dele.EndInvoke(a);
-                return returnValue;
+                return dele.EndInvoke(asyncResult);
             }
             finally
             {
